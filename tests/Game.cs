@@ -14,11 +14,15 @@ using Xunit;
 // stand-in on a free port, with the game's statics as in a new process.
 public class Game
 {
-	public static readonly string ServerDir = Directory.CreateTempSubdirectory().FullName;
-	public readonly string SaveDir = Directory.CreateTempSubdirectory().FullName;
+	// Under the build output, new each test run.
+	static readonly string Dir = Path.Combine(AppContext.BaseDirectory, "runs");
+	public static readonly string ServerDir = Path.Combine(Dir, "server");
+	public readonly string SaveDir = Directory.CreateDirectory(Path.Combine(Dir, Guid.NewGuid().ToString("N"))).FullName;
 
 	static Game()
 	{
+		if (Directory.Exists(Dir)) Directory.Delete(Dir, true);
+		Directory.CreateDirectory(ServerDir);
 		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
 		l.Start();
 		string prefix = "http://localhost:" + ((IPEndPoint)l.LocalEndpoint).Port + "/";
