@@ -229,10 +229,7 @@ namespace UnityEngine
 		public float alpha = 1;
 	}
 
-	public class SpriteRenderer : Component
-	{
-		public Color color = new Color(1, 1, 1, 1);
-	}
+	public class SpriteRenderer : Component { }
 }
 
 namespace UnityEngine.SceneManagement

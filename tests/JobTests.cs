@@ -195,7 +195,7 @@ public class JobTests
 		Assert.Equal(4900, SD.rpoint);
 		Assert.Equal("Lv1", g.Text("EsaLv0"));
 		Assert.Equal("200", g.Text("EsaLvValue0"));
-		Assert.Equal(SD.ESA_TIMEGET(0), 57f, 3);
+		Assert.Equal(57f, SD.ESA_TIMEGET(0), 3);
 		g.Run("click MBTN_3 Clicks", "click AreaLvUp1 Lvup");
 		Assert.Equal(3900, SD.rpoint);
 		Assert.Equal("1,1,0,0,0", PlayerPrefs.GetString("AREA_LV_LIST_GL", null));
