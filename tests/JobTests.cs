@@ -412,7 +412,8 @@ public class JobTests
 		Assert.NotNull(GameObject.Find("ALLPANEL/NEWGAME_WND"));
 		g.Run("click NEWGAME_WND/CloseBTN WNDCLOSE", "frames 1");
 		Assert.Null(GameObject.Find("NEWGAME_WND"));
-		Assert.Equal(("OpenURL: " + SD.TAPWORLD_URL + Environment.NewLine).Length * 2, g.Run("click SettingWindow STORE_GO", "click SettingWindow TapWorld").Length);
+		string store = "OpenURL: " + SD.TAPWORLD_URL + Environment.NewLine;
+		Assert.Equal(store + store, g.Run("click SettingWindow STORE_GO", "click SettingWindow TapWorld"));
 	}
 
 	[Fact]
