@@ -95,7 +95,7 @@ public static class SD
 
 	//***セーブ: 関数ごとに保存する値の名前***
 	static readonly string[] FLGMENT = { "rpoint", "rpointbuff", "rpoint_all", "rPpoint", "Egent", "c_all", "AllShine" };
-	static readonly string[] FLAGS = { "EsaList_GL", "ERRORFLG", "EsaMenu", "ACT_FLG", "ACT_COUNT", "CF", "SELECT_DAY" };
+	static readonly string[] FLAGS = { "EsaList_GL", "ERRORFLG", "EsaMenu", "ACT_FLG", "ACT_COUNT", "CF" };
 	static readonly string[] LV = { "ESA_LV_LIST_GL", "AREA_LV_LIST_GL" };
 	static readonly string[] AUDIO = { "BGM_V_GL", "SE_V_GL", "AME_V_GL", "CHAR_S_GL" };
 	static readonly string[] PLACEMENT = { "PointList1_GL", "PointList2_GL", "PointList3_GL", "PointList4_GL", "PointList5_GL" };
@@ -104,10 +104,10 @@ public static class SD
 
 	public static void SAVE() { Save(FLAGS); SAVE_FLGMENT(); }
 	public static void SAVE_FLGMENT() { Save(FLGMENT); }
-	public static void SAVE_RPOINTD() { Save("RPOINT_D"); }
+	public static void SAVE_RPOINTD() { Save("RPOINT_D", "rPpoint"); }
 	public static void LVSAVE() { Save(LV); SAVE_FLGMENT(); }
 	public static void BGMSESAVE() { Save(AUDIO); }
-	public static void AREA_PLACEMENT_SAVE() { Save(PLACEMENT); }
+	public static void AREA_PLACEMENT_SAVE() { Save(PLACEMENT); Save("EsaList_GL"); }
 	public static void AREAMOVE_SET() { Save("AreaNO_GL"); }
 	public static void ITEMSTORE_KEY_SAVE() { Save("ITEM_KEY"); }
 

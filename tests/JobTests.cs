@@ -102,6 +102,7 @@ public class JobTests
 		Assert.EndsWith("_0", g.Child("char0").name);
 		Assert.False(g.Active("Field1/Point/P1/Esa"));
 		g.Restart();
+		Assert.Equal(3, SD.EsaList_GL[0]);
 		Assert.Equal(1, SD.PointList1_GL[1].POP_FLG);
 		Assert.True(g.Active("Field1/Point/P2/Esa"));
 		g.Run("frames 1");
@@ -219,6 +220,9 @@ public class JobTests
 		g.Run("click Trade Trade");
 		Assert.Equal(23, SD.RPOINT_D);
 		Assert.Equal("7", g.Text("CRP_TXT"));
+		g.Restart();
+		g.Begin().Run("click MBTN_5 Clicks");
+		Assert.Equal(7, SD.rPpoint);
 		Assert.Contains("雨のかけら1000個を入手しました。", g.Screen("click Trade Trade2"));
 		Assert.Equal(1000, SD.rpoint);
 		Assert.Equal("3", g.Text("CR_TXT"));
@@ -273,7 +277,7 @@ public class JobTests
 	[Fact]
 	public void Settings_VolumesAndSizeInBounds_Saved_Tabs_WeekdayMusic()
 	{
-		Game g = new Game().Begin();
+		Game g = new Game("SELECT_DAY", ((int)DateTime.Now.DayOfWeek + 1) % 7 + "").Begin();
 		g.Run("click SettingBTN SettingOpen");
 		Assert.True(g.Active("SettingWindow") && g.Active("Guard") && !g.Active("SetTab"));
 		Assert.Equal("0.5", g.Text("BGMVALUE"));
