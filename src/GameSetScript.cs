@@ -122,6 +122,7 @@ public class GameSetScript : MonoBehaviour
 		SD.SE_SET(SD.SE_V_GL);
 		SD.AME_SET(SD.AME_V_GL);
 
+		SD.OUT_T = tm.GetSecondsNow();
 		SD.SETUPOKFLG = 1;
 		AppC.setup(GameObject.Find("AppCCallBackOBJ"));
 	}

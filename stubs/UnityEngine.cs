@@ -239,7 +239,7 @@ namespace UnityEngine
 			clock += dt;
 			Time.deltaTime = dt;
 			List<MonoBehaviour> live = Live();
-			foreach (MonoBehaviour b in live.Where(b => !b.awoken)) { b.awoken = true; Call(b, "Awake"); }
+			foreach (MonoBehaviour b in live.Where(b => !b.awoken)) { b.awoken = true; Call(b, "Awake"); Call(b, "OnApplicationPause", false); }
 			foreach (MonoBehaviour b in live.Where(b => !b.started && Alive(b))) { b.started = true; Call(b, "Start"); }
 			foreach (MonoBehaviour b in live) if (Alive(b)) Call(b, "FixedUpdate");
 			foreach (MonoBehaviour b in live) if (Alive(b)) Call(b, "Update");

@@ -362,6 +362,7 @@ public class JobTests
 	public void PauseResume_PaysTimeAway_PlayTimeSaved()
 	{
 		Game g = new Game().Begin();
+		Assert.DoesNotContain("放置ボーナス", g.Screen("resume"));
 		g.Run("frames 310", "pause");
 		Assert.True(SD.Egent >= 5);
 		Assert.Equal(SD.Egent.ToString(), PlayerPrefs.GetString("Egent", null));
