@@ -106,6 +106,7 @@ public static class Scenes
 		O("MovieIcon2", menu).Add<MovieStart>(m => m.elem = 1).Hide();
 		O("ReviewIcon", menu).Add<ReviewScript>().Add<ReviewWindowScript>();
 		O("TwitterBTN", menu).Add<TwitterPut>();
+		O("RankBTN", menu).Add<PostIScript>();
 		O("SCOpenBTN", menu).Add<MenuOpenCloseBtnScript>();
 		O("SCCloseBTN", menu).Add<MenuOpenCloseBtnScript>().Hide();
 		GameObject esa = O("ESAGROUP", menu).Add<CanvasGroup>(c => c.alpha = 0).Hide();

@@ -29,6 +29,7 @@ public class Game
 		l.Stop();
 		File.WriteAllText(Path.Combine(ServerDir, "ver.txt"), "ver2.0.0;");
 		Environment.SetEnvironmentVariable("GAME_SERVER", prefix);
+		Environment.SetEnvironmentVariable("http_proxy", prefix);
 		new GameServer(prefix, ServerDir);
 	}
 

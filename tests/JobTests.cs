@@ -434,6 +434,13 @@ public class JobTests
 	}
 
 	[Fact]
+	public void RankingPost_ReachesTheServer()
+	{
+		Game g = new Game().Begin();
+		Assert.Contains("POST http://example/apk/ex.php PID=P201610202123", g.Run("click RankBTN RANK_UPDATE", "frames 2"));
+	}
+
+	[Fact]
 	public void Exit_CancelThenOkQuits()
 	{
 		Game g = new Game().Begin();
