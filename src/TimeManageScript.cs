@@ -46,9 +46,8 @@ public class TimeManageScript : MonoBehaviour {
 		var Hours = unbiasedTimerEndTimestamp.Hour;
 		var Minutes = unbiasedTimerEndTimestamp.Minute;
 		var Seconds = unbiasedTimerEndTimestamp.Second;
-		// Subtracting this from GetSecondsNow gives time away, which goes wrong across a year
-		// change.
-		long blaktime = ((((Months*30)*86400)+(Days*86400)+(Hours*3600))+(Minutes*60)+(Seconds));
+		// Subtracting this from GetSecondsNow gives time away.
+		long blaktime = unbiasedTimerEndTimestamp.Ticks / TimeSpan.TicksPerSecond;
 
 		return blaktime;
 	}
@@ -76,7 +75,7 @@ public class TimeManageScript : MonoBehaviour {
 		var Hours = now.Hour;
 		var Minutes = now.Minute;
 		var Seconds = now.Second;
-		long blaktimenow = ((((Months*30)*86400)+(Days*86400)+(Hours*3600))+(Minutes*60)+(Seconds));
+		long blaktimenow = now.Ticks / TimeSpan.TicksPerSecond;
 		return blaktimenow;
 	}
 	public string GetTimeNOW(){
