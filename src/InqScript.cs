@@ -9,12 +9,12 @@ public class InqScript : MonoBehaviour
         // empty.
         if (SD.ITEM_KEY != string.Empty)
         {
-            Application.OpenURL("mailto:" + SD.MailAddress + "?subject=" + "件名"
-                         + "&body=" + "※問い合わせ番号(必須):" + SD.ITEM_KEY + "\n" + "--この下に本文を記載してください--");
+            Application.OpenURL("mailto:" + SD.MailAddress + "?subject=" + System.Uri.EscapeDataString("件名")
+                         + "&body=" + System.Uri.EscapeDataString("※問い合わせ番号(必須):" + SD.ITEM_KEY + "\n" + "--この下に本文を記載してください--"));
         }
         else
         {
-            Application.OpenURL("mailto:" + SD.MailAddress + "?subject=" + "件名"
+            Application.OpenURL("mailto:" + SD.MailAddress + "?subject=" + System.Uri.EscapeDataString("件名")
                          + "&body=");
         }
 

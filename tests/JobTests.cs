@@ -19,6 +19,9 @@ public class JobTests
 		Assert.Equal("放置ボーナス：雨のかけらを60個獲得しました。", g.Text("hBonus"));
 		g.Run("frames 150");
 		Assert.Equal(183, SD.rpoint);
+		PlayerPrefs.SetString("tkey", DateTime.Now.AddYears(-1).ToBinary().ToString());
+		g.Restart();
+		Assert.Equal("放置ボーナス：雨のかけらを720個獲得しました。", g.Text("hBonus"));
 	}
 
 	[Fact]
@@ -410,9 +413,10 @@ public class JobTests
 	{
 		Game g = new Game().Begin();
 		g.Run("click SettingBTN SettingOpen");
-		Assert.Contains("OpenURL: mailto:support@example.com?subject=件名&body=※問い合わせ番号(必須):" + SD.ITEM_KEY + "\n", g.Run("click SettingWindow inq_func"));
+		string mail = "OpenURL: mailto:support@example.com?subject=" + Uri.EscapeDataString("件名") + "&body=";
+		Assert.Equal(mail + Uri.EscapeDataString("※問い合わせ番号(必須):" + SD.ITEM_KEY + "\n--この下に本文を記載してください--") + Environment.NewLine, g.Run("click SettingWindow inq_func"));
 		SD.ITEM_KEY = string.Empty;
-		Assert.Equal("OpenURL: mailto:support@example.com?subject=件名&body=" + Environment.NewLine, g.Run("click SettingWindow inq_func"));
+		Assert.Equal(mail + Environment.NewLine, g.Run("click SettingWindow inq_func"));
 		g.Run("click SettingWindow SHIN");
 		Assert.NotNull(GameObject.Find("ALLPANEL/NEWGAME_WND"));
 		g.Run("click NEWGAME_WND/CloseBTN WNDCLOSE", "frames 1");
