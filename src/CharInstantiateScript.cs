@@ -44,8 +44,8 @@ public class CharInstantiateScript : MonoBehaviour
         // A spot with POP_FLG 2 already holds a creature, which is restored silently with sflg
         // true.
         if (lpcIns[pointno].POP_FLG == 2) { POP_CHAR(lpcIns[pointno].CHAR_NO, lpcIns[pointno].CHAR_ELEM, Random.Range(1, 999999), 0, true); }
-        // Scale offsets are chosen by the current area, not areano; areas 2 and 3 keep offset 0.
-        switch (SD.AreaNO_GL){
+        // Scale offsets are chosen by this spawner's area; areas 2 and 3 keep offset 0.
+        switch (areano){
             case 0:
                 switch (pointno) {
                     case 0:ScaleXD = 0.21f;ScaleYD = 0.21f;break;
