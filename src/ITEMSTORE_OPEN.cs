@@ -26,6 +26,7 @@ public class ITEMSTORE_OPEN : MonoBehaviour
         yield return itemwww;
 
         string sbuff = itemwww.text;
+        itemwww.Dispose();
 
 
         if (sbuff.IndexOf("0") > -1)

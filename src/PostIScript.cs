@@ -24,6 +24,7 @@ public class PostIScript : MonoBehaviour
         yield return www;
 
         string retstr = www.text;
+        www.Dispose();
     }
 
 }

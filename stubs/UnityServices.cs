@@ -178,7 +178,7 @@ namespace UnityEngine
 	}
 
 	// A request made at once (http and file addresses); a failed one leaves text empty.
-	public class WWW
+	public class WWW : IDisposable
 	{
 		static HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
 		public string text = string.Empty;
@@ -198,6 +198,9 @@ namespace UnityEngine
 			{
 			}
 		}
+
+		// The request is done when it is made; there is no native buffer to free.
+		public void Dispose() { }
 	}
 
 	public class WWWForm
