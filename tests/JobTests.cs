@@ -158,7 +158,8 @@ public class JobTests
 		g.Run("tap " + p.x + " " + p.y, "frames 1");
 		Assert.Equal(1, SD.AllShine);
 		Assert.InRange(SD.rpointbuff + SD.rpoint, 3, 10);
-		g.Run("frames 4000");
+		// The next light comes within RandomPopTime seconds; an earlier one may have gone again.
+		for (int i = 0; i < SD.RandomPopTime && g.Find("hikari0").transform.childCount == 0; i++) g.Run("frames 60");
 		string name = g.Child("hikari0").name;
 		g.Run("frames " + (int)(SD.HD_TIME * 60 + 2));
 		Assert.Null(GameObject.Find(name));
