@@ -41,11 +41,6 @@ public class TimeManageScript : MonoBehaviour {
 	public long GetSeconds(){
 		DateTime now = UnbiasedTime.Instance.Now();
 		DateTime unbiasedTimerEndTimestamp = ReadTimestamp("tkey", now);//読み込む部分
-		var Months = unbiasedTimerEndTimestamp.Month;
-		var Days = unbiasedTimerEndTimestamp.Day;
-		var Hours = unbiasedTimerEndTimestamp.Hour;
-		var Minutes = unbiasedTimerEndTimestamp.Minute;
-		var Seconds = unbiasedTimerEndTimestamp.Second;
 		// Subtracting this from GetSecondsNow gives time away.
 		long blaktime = unbiasedTimerEndTimestamp.Ticks / TimeSpan.TicksPerSecond;
 
@@ -70,11 +65,6 @@ public class TimeManageScript : MonoBehaviour {
 	//時間取得秒数変換
 	public long GetSecondsNow(){
 		DateTime now = UnbiasedTime.Instance.Now();
-		var Months = now.Month;
-		var Days = now.Day;
-		var Hours = now.Hour;
-		var Minutes = now.Minute;
-		var Seconds = now.Second;
 		long blaktimenow = now.Ticks / TimeSpan.TicksPerSecond;
 		return blaktimenow;
 	}
