@@ -20,7 +20,7 @@ public class CristalTradeScript : MonoBehaviour {
 		// give 3 crystals and leave 7.
 		for (int i = 0; i < 1000; i++) {
 			
-			if ((int)SD.rPpoint >= 10) {
+			if (SD.rPpoint >= 10) {
 				
 				SD.rPpoint -= 10;
 				

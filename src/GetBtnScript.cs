@@ -49,7 +49,7 @@ public class GetBtnScript : MonoBehaviour {
 				
 				// Each area level adds 5%, then the result is floored. Value 30 at level 3 gives
 				// 30 × 1.15 = 34.5, which becomes 34, or 69 when doubled.
-				fbuff = rainvalue * bairitsu * (1f + ((int)SD.AREA_LV_LIST_GL [SD.AreaNO_GL] * 0.05f));//倍率変化
+				fbuff = rainvalue * bairitsu * (1f + (SD.AREA_LV_LIST_GL [SD.AreaNO_GL] * 0.05f));//倍率変化
 				
 				ibuff = Mathf.FloorToInt (fbuff);
 				
@@ -74,7 +74,7 @@ public class GetBtnScript : MonoBehaviour {
 					
 				}
 				
-				fbuff = rainvalue * bairitsu * (1f + ((int)SD.AREA_LV_LIST_GL [SD.AreaNO_GL] * 0.05f));//倍率変化
+				fbuff = rainvalue * bairitsu * (1f + (SD.AREA_LV_LIST_GL [SD.AreaNO_GL] * 0.05f));//倍率変化
 				
 				ibuff = Mathf.FloorToInt (fbuff);
 				
@@ -98,7 +98,7 @@ public class GetBtnScript : MonoBehaviour {
 					
 				}
 				
-				fbuff = rainvalue * bairitsu * (1f + ((int)SD.AREA_LV_LIST_GL [SD.AreaNO_GL] * 0.05f));//倍率変化
+				fbuff = rainvalue * bairitsu * (1f + (SD.AREA_LV_LIST_GL [SD.AreaNO_GL] * 0.05f));//倍率変化
 				
 				ibuff = Mathf.FloorToInt (fbuff);
 				
@@ -120,7 +120,7 @@ public class GetBtnScript : MonoBehaviour {
 				
 			}
 
-			SD.CCOUNTER_SAVE((int)charelem);
+			SD.CCOUNTER_SAVE(charelem);
 			
 		}
 

@@ -36,7 +36,7 @@ public class GuardOffBtnScript : MonoBehaviour {
 			// example, 8 gives 300, or 600 with area 2.
 			int pointbasic = 100 + (25 * SD.ZukanCounterGet());
 
-			if ((int)SD.AREA_LV_LIST_GL [2] > 0) {
+			if (SD.AREA_LV_LIST_GL [2] > 0) {
 
 				bairitsu = bairitsu + 1;
 

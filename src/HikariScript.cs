@@ -43,7 +43,7 @@ public class HikariScript : MonoBehaviour {
 					// added per area level and the result is floored: 10 at level 2 becomes 11.
 					ib = Random.Range (3, SD.HikariGetC_GL + 1);
 
-					fb = ib * (1f + ((int)SD.AREA_LV_LIST_GL [SD.AreaNO_GL] * 0.05f));//倍率変化
+					fb = ib * (1f + (SD.AREA_LV_LIST_GL [SD.AreaNO_GL] * 0.05f));//倍率変化
 					
 					ib = Mathf.FloorToInt (fb);
 					

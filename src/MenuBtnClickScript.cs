@@ -33,7 +33,7 @@ public class MenuBtnClickScript : MonoBehaviour
 
                 // The item group is shown only once area level slot 4 is above 0. Food slot 6
                 // equal to 1 marks that item as owned.
-                if ((int)SD.AREA_LV_LIST_GL[4] > 0)
+                if (SD.AREA_LV_LIST_GL[4] > 0)
                 {
                     GameObject.Find("ESA_ITEMS").transform.localScale = new Vector2(1, 1);
                     if (SD.EsaList_GL[6] == 1)

@@ -27,7 +27,7 @@ public class MovieStart : MonoBehaviour
             // above 0. For example, 8 creatures with that level gives (100 + 200) × 2 = 600.
             int amount = 100 + (25 * SD.ZukanCounterGet());
 
-            if ((int)SD.AREA_LV_LIST_GL[2] > 0)
+            if (SD.AREA_LV_LIST_GL[2] > 0)
             {
                 word++;
             }

@@ -35,7 +35,7 @@ public class VerStrDelete : MonoBehaviour
 		// destroying.
 		for (int i = 0; i < 20; ++i)
 		{
-			cg.alpha = 1.0f - ((float)i * 0.05f);
+			cg.alpha = 1.0f - (i * 0.05f);
 			yield return new WaitForSeconds(0.05f);
 		}
 		Destroy(gameObject);
