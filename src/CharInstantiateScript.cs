@@ -7,7 +7,6 @@ using System.Collections.Generic;
 /// </summary>
 public class CharInstantiateScript : MonoBehaviour 
 {
-	float InstantTime=4.5f;
 	float posx = -1f;
 	float posy = -1f;
 	public int areano;

@@ -10,7 +10,6 @@ public class CircleEsaSetScript : MonoBehaviour {
 	public int AREA_NO;       //どのエリアのサークルか
 	public int CIRCLE_NO;     //何番のサークルか
 	private int NGFLG;
-	private GameObject NGMES;
 
 	private GameObject EsaEF;
 

@@ -5,14 +5,9 @@ using CodeStage.AntiCheat.ObscuredTypes;
 public class CristalTradeScript : MonoBehaviour {
 	
 	public float waitsec = 1.5f;
-	private int ibuff;
 	private int tradep;
 	
-	bool actflg = false;
-	
 	public void Trade () {
-		
-		actflg = true;		
 		
 		tradep = 0;
 		
@@ -54,13 +49,9 @@ public class CristalTradeScript : MonoBehaviour {
 
 	public void Trade2 () {
 		
-		int ibuffs = (int)SD.RPOINT_D;
-		
-		// Costs 20 crystals for 1000 fragments, checked on the truncated int value.
-		if (ibuffs >= 20) {
+		// Costs 20 crystals for 1000 fragments.
+		if (SD.RPOINT_D >= 20) {
 			
-			actflg = true;
-
 			SD.rpoint += 1000;
 
 			SD.SAVE_FLGMENT ();

@@ -10,8 +10,6 @@ using WhiteCat;
 
 public class ITEMSTORE_OPEN : MonoBehaviour
 {
-    private bool actflg;
-
     public void shopopen()
     {
         StartCoroutine(ItemViewIE());

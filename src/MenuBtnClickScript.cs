@@ -100,9 +100,6 @@ public class MenuBtnClickScript : MonoBehaviour
 
     public void ShopSetIE()
     {
-        bool wbuff = false;
-
-
         // Moves every unit of the G_ID store item into RPOINT_D, saves it, then removes the same
         // amount from the store. A negative count is treated as 0 so that points never go down.
         int backhantencount = AppC.ItemStore.GetItemCount(SD.G_ID);

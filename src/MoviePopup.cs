@@ -4,7 +4,6 @@ public class MoviePopup : MonoBehaviour
 {
     private float times;
     private float times2;
-    private GameObject movieOBJ;
 
     private void Start()
     {

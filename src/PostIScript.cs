@@ -8,7 +8,7 @@ public class PostIScript : MonoBehaviour
 {
 
     /// <summary>
-    /// The response text is read but not used, so the result of the post has no effect.
+    /// The response is not read, so the result of the post has no effect.
     /// </summary>
     private string RANK_URL = "http://example/apk/ex.php";
 
@@ -23,7 +23,6 @@ public class PostIScript : MonoBehaviour
         WWW www = new WWW(RANK_URL, wwwForm);
         yield return www;
 
-        string retstr = www.text;
         www.Dispose();
     }
 

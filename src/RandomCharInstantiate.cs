@@ -11,7 +11,6 @@ public class RandomCharInstantiate : MonoBehaviour
 
     private float poptime;
 
-    private int randi;
     private float randx;
     private float randy;
 

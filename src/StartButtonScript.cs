@@ -28,7 +28,6 @@ public class StartButtonScript : MonoBehaviour {
 	}
 	public IEnumerator DeleteIE(){
 		float alpha = 1.0f;	//駄目素の１．０
-		float colorf = 0.0f;	//ぼかしは０俺は０
 		// 100 steps of 0.01 take alpha from 1.0 to about 0; each wait lasts at least one frame, so
 		// real time depends on frame rate.
 		for (int i = 0; i < 100; i++) {	//一秒かけて消えていくんたで！
@@ -45,18 +44,13 @@ public class StartButtonScript : MonoBehaviour {
 		GameObject MenuBtnGo = GameObject.Find ("MENUPANEL");
 		SpriteRenderer SpriteImg = GameObject.Find ("Field1/sprite").GetComponent<SpriteRenderer> ();
 		alpha = 0;
-		// alpha reaches the 0.90 cap after 30 of the 80 steps; colorf climbs to 0.64 and is not
-		// applied.
+		// alpha reaches the 0.90 cap after 30 of the 80 steps.
 		for (int i = 0; i < 80; i++) {//０．８秒かけて現れ続けるドン
 			alpha += 0.03f;
 			if (alpha > 0.90f) {
 				alpha = 0.90f;
 			}
 			MenuBtnGo.GetComponent<CanvasGroup> ().alpha = alpha;
-			colorf += 0.008f;
-			if (colorf >= 1.0f) {
-				colorf = 1.0f;
-			}
 			yield return new WaitForSeconds(0.0065f);
 		}
 			SD.StartFlg = true;

@@ -9,7 +9,6 @@ public class TextUpdate : MonoBehaviour {
 	float pTimes = 1;
 	int count;
 	GameObject rpointgo;
-	Button btn;
 	void Start () {
 		SD.RainText = GameObject.Find ("rpoint").GetComponent <Text>();
 		rpointgo = GameObject.Find ("FRAGMENT/rImg");

@@ -3,9 +3,6 @@ using System.Collections;
 
 public class TwitterPut : MonoBehaviour
 {
-	//スクリーンショットキャッシュ
-	private GameObject StrbuffGO;
-	private string names;
 	public string TwStr = string.Empty;
 
 	/// <summary>
@@ -21,7 +18,6 @@ public class TwitterPut : MonoBehaviour
 	/// </summary>
 	private IEnumerator Shares()
 	{
-		string URLs = string.Empty;
 		string Items = string.Empty;
 		string pname = string.Empty;
 		string lbuff = string.Empty;
