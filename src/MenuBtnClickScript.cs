@@ -211,8 +211,7 @@ public class MenuBtnClickScript : MonoBehaviour
         }
 
 
-        int wcountbuff = SD.ZukanCounterGet();
-        SD.Z_ZUKANCOUNTER = wcountbuff;
+        SD.Z_ZUKANCOUNTER = SD.ZukanCounterGet();
 
         // Shows collected over maximum, for example "12/40".
         GameObject.Find("Zcharcounter").GetComponent<Text>().text = SD.Z_ZUKANCOUNTER.ToString() + "/" + SD.Z_ZUKANMAX_COUNTER.ToString();

@@ -8,7 +8,6 @@ public class SystemMethod : MonoBehaviour {
 	//時間確認
 	public int HourGet(){
 		var now = System.DateTime.Now;//日付から時間を取得する
-		var Hours = now.Hour;
-		return Hours;
+		return now.Hour;
 	}
 }

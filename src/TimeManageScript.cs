@@ -18,11 +18,11 @@ public class TimeManageScript : MonoBehaviour {
 	System.DateTime ReadTimestamp(string key, System.DateTime defaultValue) {
 		// A missing key reads as "0" and returns the default; a non-numeric saved string would
 		// make ToInt64 throw.
-		var str = System.Convert.ToInt64 (PlayerPrefs.GetString(key, "0"));
-		if (str == 0) {
+		var binary = System.Convert.ToInt64 (PlayerPrefs.GetString(key, "0"));
+		if (binary == 0) {
 			return defaultValue;
 		} else {
-			return System.DateTime.FromBinary(str);
+			return System.DateTime.FromBinary(binary);
 		}
 	}
 	//時間保存するやつ
@@ -33,45 +33,38 @@ public class TimeManageScript : MonoBehaviour {
 	//経過時間
 	public string GetTime(){
 		DateTime now = UnbiasedTime.Instance.Now();
-		DateTime unbiasedTimerEndTimestamp = ReadTimestamp("tkey", now);//読み込む部分
-		var km = unbiasedTimerEndTimestamp.ToString ("yyyyMMddHHmmss");
-		return km;
+		DateTime savedTime = ReadTimestamp("tkey", now);//読み込む部分
+		return savedTime.ToString ("yyyyMMddHHmmss");
 	}
 	//経過時間測れる君
 	public long GetSeconds(){
 		DateTime now = UnbiasedTime.Instance.Now();
-		DateTime unbiasedTimerEndTimestamp = ReadTimestamp("tkey", now);//読み込む部分
+		DateTime savedTime = ReadTimestamp("tkey", now);//読み込む部分
 		// Subtracting this from GetSecondsNow gives time away.
-		long blaktime = unbiasedTimerEndTimestamp.Ticks / TimeSpan.TicksPerSecond;
-
-		return blaktime;
+		return savedTime.Ticks / TimeSpan.TicksPerSecond;
 	}
 
 	//曜日取得
 	public int DayGet(){
 		var now = UnbiasedTime.Instance.Now();//日付から時間を取得する
-		int underDay = (int)now.DayOfWeek;//すごいな！曜日取れた！
-		return underDay;
+		return (int)now.DayOfWeek;//すごいな！曜日取れた！
 	}
 
 	//曜日取得ゲームオーバーの時の演出用buff
 	public int DayGetBUFF(){
 		// Uses the device clock, unlike DayGet, which uses UnbiasedTime.
 		var now = System.DateTime.Now;//日付から時間を取得する
-		int underDay = (int)now.DayOfWeek;
-		return underDay;
+		return (int)now.DayOfWeek;
 	}
 		
 	//時間取得秒数変換
 	public long GetSecondsNow(){
 		DateTime now = UnbiasedTime.Instance.Now();
-		long blaktimenow = now.Ticks / TimeSpan.TicksPerSecond;
-		return blaktimenow;
+		return now.Ticks / TimeSpan.TicksPerSecond;
 	}
 	public string GetTimeNOW(){
 		DateTime now = UnbiasedTime.Instance.Now();
-		var km = now.ToString ("yyyyMMddHHmmss");
-		return km;
+		return now.ToString ("yyyyMMddHHmmss");
 	}
 
 	//なおかつ、時間を保存したりするやつ
