@@ -140,8 +140,7 @@ public class MenuBtnClickScript : MonoBehaviour
 
     public void HighLightChange()
     {
-        // HighLGO_GL must hold at least MenuBTNCount_GL entries, and RMArrayGo_GL must hold at
-        // least 5.
+        // HighLGO_GL and RMArrayGo_GL must each hold at least MenuBTNCount_GL entries.
         for (int i = 0; i < SD.MenuBTNCount_GL; i++)
         {
             if (i == BTNNO)
@@ -155,7 +154,7 @@ public class MenuBtnClickScript : MonoBehaviour
         }
 
 
-        for (int r = 0; r < 5; r++)
+        for (int r = 0; r < SD.MenuBTNCount_GL; r++)
         {
             if (r == BTNNO)
             {
